@@ -1,0 +1,12 @@
+namespace outline_sdk_windows.Service
+{
+    /// <summary>
+    /// The tunnel's link state as reported to callers.
+    /// </summary>
+    public enum ConnectionStatus
+    {
+        Connected,
+        Disconnected,
+        Reconnecting
+    }
+}

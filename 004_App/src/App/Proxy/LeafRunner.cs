@@ -1,0 +1,110 @@
+using belneVik.Header.Interface;
+using belneVik.Header.Struct;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+
+namespace App.Proxy;
+
+internal class LeafRunner
+{
+    #region 静态(Static)
+
+    private static class LeafNative
+    {
+        private const string DllName = "leaf.dll";
+        [DllImport("leaf.dll", EntryPoint = "leaf_run_with_config_string")]
+        public static extern int LeafRunWithConfigString(int rtId, string config);
+
+        [DllImport("leaf.dll", EntryPoint = "leaf_shutdown")]
+        public static extern bool LeafShutdown(int rtId);
+    }
+
+    #endregion
+
+    #region 扩展(Extended)
+
+    #region 公开(Public)
+
+    /// <summary>
+    /// The check and the flag set share one lock, so two concurrent calls cannot both start the
+    /// engine.
+    /// </summary>
+    public void Start(string e)
+    {
+        // 如果任务已经在运行，则直接返回
+        lock (_syncRoot)
+        {
+            if (_isRunning)
+            {
+                return;
+            }
+
+            _isRunning = true; // 设置标志为 true
+            _ = Task.Run(() => Run(e));
+        }
+    }
+
+    #endregion
+
+    #region 私有(Private)
+
+    private void Run(string e)
+    {
+        // This call blocks until the engine exits; only then is the flag cleared, so IsRunning
+        // stays true for the whole run.
+        LeafNative.LeafRunWithConfigString(0, e);
+
+        lock (_syncRoot)
+        {
+            _isRunning = false; // 执行完成后重置标志
+        }
+    }
+
+    #endregion
+
+    #endregion
+
+    #region 控制(Control)
+
+    #region 公开(Public)
+
+    /// <summary>
+    /// Stop does not touch the flag; it turns false only once the background run returns.
+    /// </summary>
+    public void Stop()
+    {
+        LeafNative.LeafShutdown(0);
+    }
+
+    #endregion
+
+    #endregion
+
+    #region 状态(State)
+
+    #region 公共(Public)
+
+    public bool IsRunning()
+    {
+        lock (_syncRoot)
+        {
+            return _isRunning;
+        }
+    }
+
+    #endregion
+
+    #endregion
+
+    #region 声明(Declaration)
+
+    /// <summary>
+    /// Both native calls pass literal 0, so start and shutdown always target the same runtime id.
+    /// </summary>
+    private const int RuntimeId = 0;
+    private readonly object _syncRoot = new object();
+    private bool _isRunning;
+
+    #endregion
+}

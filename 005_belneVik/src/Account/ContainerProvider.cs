@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Extensions.DependencyInjection;
+using belneVik.Header.Interface;
+
+namespace Account
+{
+	/// <summary>
+	/// Resolves services from a root provider plus one separate provider per registered scope name;
+	/// each scope is its own container and does not fall back to the root.
+	/// </summary>
+	internal class ContainerProvider : belneVik.Header.Interface.IContainerProvider
+	{
+		public ContainerProvider(IServiceCollection services, Dictionary<string, IServiceCollection> namedServices)
+		{
+			// Registering itself before building lets resolved types take the container provider
+			// as a dependency.
+			services.AddSingleton(typeof(belneVik.Header.Interface.IContainerProvider), this);
+			this.rootProvider = services.BuildServiceProvider();
+			foreach (KeyValuePair<string, IServiceCollection> keyValuePair in namedServices)
+			{
+				// Collections added to the registry after this point are not seen, since each
+				// provider is built once here.
+				this.namedProviders.Add(keyValuePair.Key, keyValuePair.Value.BuildServiceProvider());
+			}
+		}
+
+		object? belneVik.Header.Interface.IContainerProvider.Resolve(Type type, string name)
+		{
+			bool flag = string.IsNullOrEmpty(name);
+			bool flag2 = flag;
+			object? result;
+			if (flag2)
+			{
+				result = this.ResolveService(this.rootProvider, type);
+			}
+			else
+			{
+				bool flag3 = this.namedProviders.ContainsKey(name);
+				bool flag4 = flag3;
+				if (flag4)
+				{
+					result = this.ResolveService(this.namedProviders[name], type);
+				}
+				else
+				{
+					// An unknown scope name yields null rather than falling back to the root
+					// provider.
+					result = null;
+				}
+			}
+			return result;
+		}
+
+		private object? ResolveService(IServiceProvider provider, Type type)
+		{
+			object? service = provider.GetService(type);
+			bool flag = service != null;
+			bool flag2 = flag;
+			object? result;
+			if (flag2)
+			{
+				result = service;
+			}
+			else
+			{
+				result = null;
+				// Unregistered concrete classes are built on demand from the provider's services;
+				// abstract types and interfaces stay unresolved, and any construction failure is
+				// swallowed into null.
+				bool flag3 = type.IsClass && !type.IsAbstract;
+				bool flag4 = flag3;
+				if (flag4)
+				{
+					try
+					{
+						result = ActivatorUtilities.CreateInstance(provider, type, new object[0]);
+					}
+					catch
+					{
+					}
+				}
+			}
+			return result;
+		}
+
+		private readonly IServiceProvider rootProvider;
+
+		private readonly Dictionary<string, IServiceProvider> namedProviders = new Dictionary<string, IServiceProvider>();
+	}
+}

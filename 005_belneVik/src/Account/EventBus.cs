@@ -1,0 +1,44 @@
+using System.Threading;
+using belneVik.Header.Struct;
+
+namespace Account
+{
+	/// <summary>
+	/// In-process event for one payload type; handlers run synchronously on the publisher's thread.
+	/// </summary>
+	internal class EventBus<T0>
+	{
+		private event EventBusHandler<T0>? handlers;
+
+		public int GetSubscriberCount()
+		{
+			return this.subscriberCount;
+		}
+
+		public void Subscribe(EventBusHandler<T0> handler)
+		{
+			this.handlers += handler;
+			Interlocked.Increment(ref this.subscriberCount);
+		}
+
+		public void Unsubscribe(EventBusHandler<T0> handler)
+		{
+			this.handlers -= handler;
+			// Decrements even if the handler was never subscribed, so the count can drift from the
+			// real handler list.
+			Interlocked.Decrement(ref this.subscriberCount);
+		}
+
+		public void Publish(string name, T0 value)
+		{
+			bool flag = this.handlers != null;
+			bool flag2 = flag;
+			if (flag2)
+			{
+				this.handlers!(name, value);
+			}
+		}
+
+		private int subscriberCount;
+	}
+}
