@@ -26,3 +26,20 @@ public enum UpdateErrorCode
   LaunchFailed = 501,
   Unexpected = 900
 }
+
+/// <summary>
+/// CanRetry is true where a failed download left the payload untouched, so running again is safe.
+/// </summary>
+public sealed class UpdateResult
+{
+  public UpdateResult(UpdateStatus status, UpdateErrorCode errorCode, bool canRetry)
+  {
+    Status = status;
+    ErrorCode = errorCode;
+    CanRetry = canRetry;
+  }
+
+  public UpdateStatus Status { get; }
+  public UpdateErrorCode ErrorCode { get; }
+  public bool CanRetry { get; }
+}

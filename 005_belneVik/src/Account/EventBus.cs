@@ -1,12 +1,14 @@
 using System.Threading;
+using belneVik.Header.Interface;
 using belneVik.Header.Struct;
 
 namespace Account
 {
 	/// <summary>
 	/// In-process event for one payload type; handlers run synchronously on the publisher's thread.
+	/// Every handler gets every publication with its name and filters on that name itself.
 	/// </summary>
-	internal class EventBus<T0>
+	internal class EventBus<T0> : IEventBus<T0>
 	{
 		private event EventBusHandler<T0>? handlers;
 
@@ -15,7 +17,7 @@ namespace Account
 			return this.subscriberCount;
 		}
 
-		public void Subscribe(EventBusHandler<T0> handler)
+		public void Subscribe(string name, EventBusHandler<T0> handler)
 		{
 			this.handlers += handler;
 			Interlocked.Increment(ref this.subscriberCount);

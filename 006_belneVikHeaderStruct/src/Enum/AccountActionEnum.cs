@@ -1,0 +1,17 @@
+namespace belneVik.Header.Enum
+{
+    public enum AccountActionEnum
+    {
+        Login,
+        Logout,
+        ResetPassword,
+        VerificationResetPasswordCode,
+        ResendResetPasswordCode,
+        ForgetPassword,
+        VerificationForgetPasswordCode,
+        ResendForgetPasswordCode,
+        SendVerificationCode,
+        SignUpAccount,
+        ResendVerificationCode
+    }
+}

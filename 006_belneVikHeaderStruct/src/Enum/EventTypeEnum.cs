@@ -1,0 +1,7 @@
+namespace belneVik.Header.Enum
+{
+    public enum EventTypeEnum
+    {
+        WebNavigate
+    }
+}

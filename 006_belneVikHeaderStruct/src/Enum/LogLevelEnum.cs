@@ -1,0 +1,12 @@
+namespace belneVik.Header.Enum
+{
+    public enum LogLevelEnum
+    {
+        Debug,
+        Info,
+        Warn,
+        Error,
+        Log,
+        Information
+    }
+}

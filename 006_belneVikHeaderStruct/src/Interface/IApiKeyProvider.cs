@@ -1,0 +1,7 @@
+namespace belneVik.Header.Interface
+{
+    public interface IApiKeyProvider
+    {
+        string GetApiKey();
+    }
+}

@@ -1,0 +1,7 @@
+namespace belneVik.Header.Interface
+{
+    public interface ICategoriesRater
+    {
+        int GetRate(IDictionary<string, int> favoriteCategories, IEnumerable<string> categories);
+    }
+}

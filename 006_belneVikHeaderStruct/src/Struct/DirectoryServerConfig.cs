@@ -1,0 +1,6 @@
+namespace belneVik.Header.Struct
+{
+    public class DirectoryServerConfig
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace belneVik.Header.Struct
+{
+    public delegate void EventBusHandler<T>(string name, T value);
+}
