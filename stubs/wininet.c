@@ -1,5 +1,5 @@
 /* Stand-in for Windows' wininet.dll, loaded by .NET on Linux as libwininet.so.
- * InternetGetConnectedState is true where a network interface other than loopback is up. */
+ * InternetGetConnectedState is true where a network interface other than loopback is up and running. */
 #include <ifaddrs.h>
 #include <net/if.h>
 #include <stddef.h>
@@ -13,7 +13,8 @@ int InternetGetConnectedState(uint32_t *flags, uint32_t reserved)
     int connected = 0;
     if (getifaddrs(&list) == 0) {
         for (item = list; item != NULL && !connected; item = item->ifa_next)
-            connected = (item->ifa_flags & IFF_UP) && !(item->ifa_flags & IFF_LOOPBACK);
+            connected = (item->ifa_flags & IFF_UP) && (item->ifa_flags & IFF_RUNNING) &&
+                        !(item->ifa_flags & IFF_LOOPBACK);
         freeifaddrs(list);
     }
     *flags = connected ? INTERNET_CONNECTION_LAN : 0;
