@@ -188,12 +188,9 @@ public class SdkTests
         network.NetworkAvailabilityChanged += (_, e) => { lock (events) events.Add(e); };
         // The monitor's own debounce, as an address change drives it.
         var delay = (DelayAction)network.GetType().GetField("delayAction", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(network)!;
-        for (var i = 0; i < 5; i++)
-        {
-            delay.DoAction();
-            Thread.Sleep(20);
-        }
-        Thread.Sleep(600);
+        for (var i = 0; i < 5; i++) delay.DoAction();
+        SpinWait.SpinUntil(() => { lock (events) return events.Count > 0; }, TimeSpan.FromSeconds(5));
+        Thread.Sleep(400);
 
         var changed = Assert.Single(events);
         Assert.Same(network, changed.Network);
