@@ -189,7 +189,7 @@ class Proxy
 
                 // save preset dns
              
-                isAutoGetDns =await dnsManager.IsManualDnsConfiguredAsync();
+                isAutoGetDns = !await dnsManager.IsManualDnsConfiguredAsync();
                 if (!isAutoGetDns)
                 {
                     cacheOldDns = await dnsManager.GetCurrentDnsAsync();
