@@ -9,7 +9,7 @@ internal static class Outline
 {
     /// <summary>
     /// Starts the transport on the local port towards address ("host:port"); returns the
-    /// library's description of it, empty or null where it could not be made.
+    /// library's description of it, or an empty string where it could not be made.
     /// </summary>
     public static string CreateTransportConfig(int port, string address, string? cipher, string? secret, string prefix)
     {
