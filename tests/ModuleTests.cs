@@ -47,6 +47,21 @@ public abstract class ModuleFixture(string moduleFile) : IAsyncLifetime
     });
 
     /// <summary>
+    /// Starts the proxy through send; while it runs, a second start publishes nothing and leaves the
+    /// tunnel as it was; then stops it.
+    /// </summary>
+    public async Task SecondStartChangesNothingAsync(Action<string> send, Action secondStart, StateEnum running, StateEnum stopped)
+    {
+        send("Start");
+        Assert.Equal(running, await Host.WaitSettledAsync());
+        var endpoint = Tun.Endpoint;
+        Assert.Empty(await StatesOfStart(secondStart, 300));
+        Assert.Same(endpoint, Tun.Endpoint);
+        send("Stop");
+        Assert.Equal(stopped, await Host.WaitSettledAsync());
+    }
+
+    /// <summary>
     /// The states of a start and stop of the server; while the proxy runs, the tunnel points at
     /// its local SOCKS endpoint.
     /// </summary>
@@ -170,15 +185,8 @@ public class LeafModuleTests(LeafModule module) : IClassFixture<LeafModule>
     [Fact]
     public async Task Second_start_while_connected_changes_nothing()
     {
-        host.Send(Servers.Trojan(), "Start");
-        Assert.Equal(Connected, await host.WaitSettledAsync());
-        var endpoint = module.Tun.Endpoint;
-
-        Assert.Empty(await module.StatesOfStart(() => host.Send(Servers.Trojan(), "Start"), 300));
-        Assert.Same(endpoint, module.Tun.Endpoint);
-
-        host.Send(Servers.Trojan(), "Stop");
-        Assert.Equal(DisConnected, await host.WaitSettledAsync());
+        await module.SecondStartChangesNothingAsync(message => host.Send(Servers.Trojan(), message),
+            () => host.Send(Servers.Trojan(), "Start"), Connected, DisConnected);
     }
 
     private static readonly belneVik.Plugins.Leaf.Kernel.ConfigGenerator Generator = new();
@@ -233,13 +241,8 @@ public class AppModuleTests(AppModule module) : IClassFixture<AppModule>
     {
         Assert.Equal([Starting, Stopped], await module.StatesOfStart(() => host.Send("[General]\nloglevel = info", "Start")));
 
-        host.Send(Servers.LeafConfig, "Start");
-        Assert.Equal(Connected, await host.WaitSettledAsync());
-        var endpoint = module.Tun.Endpoint;
-        Assert.Empty(await module.StatesOfStart(() => host.Send(Servers.Ss(), "Start"), 300));
-        Assert.Same(endpoint, module.Tun.Endpoint);
-        host.Send(Servers.LeafConfig, "Stop");
-        Assert.Equal(Stopped, await host.WaitSettledAsync());
+        await module.SecondStartChangesNothingAsync(message => host.Send(Servers.LeafConfig, message),
+            () => host.Send(Servers.Ss(), "Start"), Connected, Stopped);
     }
 
     private static readonly App.Proxy.LeafConfigBuilder Builder = new();
