@@ -19,9 +19,20 @@ public abstract class ModuleFixture(string moduleFile) : IAsyncLifetime
     public MemoryDnsManager Dns { get; } = new();
     public ProxyHost Host { get; private set; } = null!;
 
+    /// <summary>
+    /// While set, the host's tunnel refuses to start.
+    /// </summary>
+    public bool TunRefuses { get; set; }
+
+    private sealed class RefusableTun(ModuleFixture fixture) : ITunService
+    {
+        public async Task<bool> StartAsync(ServerSettingBase serverSetting) => !fixture.TunRefuses && await fixture.Tun.StartAsync(serverSetting);
+        public Task StopAsync() => fixture.Tun.StopAsync();
+    }
+
     public async Task InitializeAsync()
     {
-        var registry = Entry.CreateContainerRegistry().RegisterInstance<ITunService>(Tun).RegisterInstance<IDnsManager>(Dns);
+        var registry = Entry.CreateContainerRegistry().RegisterInstance<ITunService>(new RefusableTun(this)).RegisterInstance<IDnsManager>(Dns);
         Host = await ProxyHost.LoadAsync(registry, registry.CreateContainerProvider(), Path.Combine(AppContext.BaseDirectory, moduleFile));
     }
 
@@ -59,6 +70,26 @@ public abstract class ModuleFixture(string moduleFile) : IAsyncLifetime
         Assert.Same(endpoint, Tun.Endpoint);
         send("Stop");
         Assert.Equal(stopped, await Host.WaitSettledAsync());
+    }
+
+    /// <summary>
+    /// A start whose tunnel fails ends stopped with the core shut down, so the next start runs the
+    /// tunnel again; a start sent as soon as a stop has settled runs it too.
+    /// </summary>
+    public async Task StartsAgainAfterAFailedTunnelAndAStopAsync(Action<string> send, StateEnum running, StateEnum stopped)
+    {
+        TunRefuses = true;
+        send("Start");
+        Assert.Equal(stopped, await Host.WaitSettledAsync());
+        TunRefuses = false;
+        for (var i = 0; i < 3; i++)
+        {
+            send("Start");
+            Assert.Equal(running, await Host.WaitSettledAsync());
+            Assert.NotNull(Tun.Endpoint);
+            send("Stop");
+            Assert.Equal(stopped, await Host.WaitSettledAsync());
+        }
     }
 
     /// <summary>
@@ -189,6 +220,12 @@ public class LeafModuleTests(LeafModule module) : IClassFixture<LeafModule>
             () => host.Send(Servers.Trojan(), "Start"), Connected, DisConnected);
     }
 
+    [Fact]
+    public async Task Starts_again_after_a_failed_tunnel_and_right_after_a_stop()
+    {
+        await module.StartsAgainAfterAFailedTunnelAndAStopAsync(message => host.Send(Servers.Trojan(), message), Connected, DisConnected);
+    }
+
     private static readonly belneVik.Plugins.Leaf.Kernel.ConfigGenerator Generator = new();
 
     [Fact]
@@ -243,6 +280,12 @@ public class AppModuleTests(AppModule module) : IClassFixture<AppModule>
 
         await module.SecondStartChangesNothingAsync(message => host.Send(Servers.LeafConfig, message),
             () => host.Send(Servers.Ss(), "Start"), Connected, Stopped);
+    }
+
+    [Fact]
+    public async Task Starts_again_after_a_failed_tunnel_and_right_after_a_stop()
+    {
+        await module.StartsAgainAfterAFailedTunnelAndAStopAsync(message => host.Send(Servers.Ss(), message), Connected, Stopped);
     }
 
     private static readonly App.Proxy.LeafConfigBuilder Builder = new();

@@ -41,7 +41,7 @@ internal class LeafRunner
             }
 
             _isRunning = true; // 设置标志为 true
-            _ = Task.Run(() => Run(e));
+            _runTask = Task.Run(() => Run(e));
         }
     }
 
@@ -52,12 +52,17 @@ internal class LeafRunner
     private void Run(string e)
     {
         // This call blocks until the engine exits; only then is the flag cleared, so IsRunning
-        // stays true for the whole run.
-        LeafNative.LeafRunWithConfigString(0, e);
-
-        lock (_syncRoot)
+        // stays true for the whole run. The flag is cleared as well where the call throws.
+        try
         {
-            _isRunning = false; // 执行完成后重置标志
+            LeafNative.LeafRunWithConfigString(0, e);
+        }
+        finally
+        {
+            lock (_syncRoot)
+            {
+                _isRunning = false; // 执行完成后重置标志
+            }
         }
     }
 
@@ -70,11 +75,13 @@ internal class LeafRunner
     #region 公开(Public)
 
     /// <summary>
-    /// Stop does not touch the flag; it turns false only once the background run returns.
+    /// Stop does not touch the flag; it turns false once the background run returns, which Stop
+    /// waits for when the engine was shut down.
     /// </summary>
     public void Stop()
     {
-        LeafNative.LeafShutdown(0);
+        if (LeafNative.LeafShutdown(0))
+            _runTask?.Wait();
     }
 
     #endregion
@@ -105,6 +112,7 @@ internal class LeafRunner
     private const int RuntimeId = 0;
     private readonly object _syncRoot = new object();
     private bool _isRunning;
+    private Task? _runTask;
 
     #endregion
 }

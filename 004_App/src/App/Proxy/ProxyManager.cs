@@ -167,6 +167,8 @@ internal class ProxyManager
                 }
                 SetState(StateEnum.Connected);
             }else{
+                // The tunnel did not start, so the forwarder is shut down again before Stopped.
+                await Task.Run(new Action(_forwarderProxy.Stop));
                 SetState(StateEnum.Stopped);
             }
             

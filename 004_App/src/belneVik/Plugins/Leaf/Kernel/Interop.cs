@@ -11,6 +11,8 @@ class Interop
 
     private bool isWorking;
 
+    private Task? work;
+
     private readonly object locker = new();
     public void Start(string configString)
     {
@@ -23,7 +25,7 @@ class Interop
             }
 
             isWorking = true;
-            Task.Run(() => { Work(configString); });
+            work = Task.Run(() => { Work(configString); });
         }
     }
 
@@ -31,19 +33,26 @@ class Interop
     {
         isWorking = true;
         // Blocks until leaf_shutdown is called or the core exits; isWorking is cleared only after
-        // that.
-        Extern.leaf_run_with_config_string(RuntimeId, configString);
-
-        lock (locker)
+        // that, or where the call throws.
+        try
         {
-            isWorking = false;
+            Extern.leaf_run_with_config_string(RuntimeId, configString);
+        }
+        finally
+        {
+            lock (locker)
+            {
+                isWorking = false;
+            }
         }
     }
 
     public void Stop()
     {
-        // Not locked: isWorking stays true until Work's native call returns.
-        Extern.leaf_shutdown(RuntimeId);
+        // Not locked: isWorking stays true until Work's native call returns, which is waited for
+        // when the core was shut down.
+        if (Extern.leaf_shutdown(RuntimeId))
+            work?.Wait();
     }
 
     public bool IsStarted()

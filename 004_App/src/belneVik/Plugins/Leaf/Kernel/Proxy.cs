@@ -204,8 +204,10 @@ class Proxy
             }
         }
 
-        // Reached if the core exited early or the tunnel failed to start; the core may still be
-        // running when only the tunnel failed.
+        // Reached if the core exited early or the tunnel failed to start; a core still running
+        // because only the tunnel failed is shut down.
+        if (interop.IsStarted())
+            await Task.Run(interop.Stop);
         StateChange(StateEnum.DisConnected);
     }
 
