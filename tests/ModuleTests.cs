@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Reflection.Emit;
 using belneVik.Header.Enum;
 using belneVik.Header.Interface;
 using belneVik.Header.Struct;
@@ -155,6 +157,11 @@ public class ModuleLoaderTests
         var folder = Directory.CreateTempSubdirectory().FullName;
         File.WriteAllText(Path.Combine(folder, "broken.dll"), "not an assembly");
         File.WriteAllText(Path.Combine(folder, "notes.txt"), "not a module");
+        // An assembly whose one type derives from a type of an assembly that is not there.
+        var missing = new PersistedAssemblyBuilder(new AssemblyName("Missing"), typeof(object).Assembly).DefineDynamicModule("Missing").DefineType("Base", TypeAttributes.Public);
+        var unresolved = new PersistedAssemblyBuilder(new AssemblyName("Unresolved"), typeof(object).Assembly);
+        unresolved.DefineDynamicModule("Unresolved").DefineType("Derived", TypeAttributes.Public, missing.CreateType()).CreateType();
+        unresolved.Save(Path.Combine(folder, "unresolved.dll"));
         var registry = Entry.CreateContainerRegistry();
         var provider = registry.CreateContainerProvider();
         var loader = provider.Resolve<IModuleLoader>()!;

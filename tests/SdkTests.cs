@@ -198,6 +198,16 @@ public class SdkTests
     }
 
     [Fact]
+    public void Debounce_delivers_a_null_parameter_to_its_callback()
+    {
+        var delivered = new List<string?>();
+        var delay = new DelayAction<string?>(delivered.Add) { DelayMilliseconds = 10 };
+        delay.DoAction(null);
+        Assert.True(SpinWait.SpinUntil(() => delivered.Count > 0, TimeSpan.FromSeconds(5)));
+        Assert.Equal([null], delivered);
+    }
+
+    [Fact]
     public void Directory_server_config_update_is_raised_and_read_back()
     {
         var provider = NewProvider();

@@ -33,11 +33,13 @@ namespace Account
 
 		public void Publish(string name, T0 value)
 		{
-			bool flag = this.handlers != null;
+			// Read once, so a handler unsubscribed meanwhile cannot leave a null to invoke.
+			var snapshot = this.handlers;
+			bool flag = snapshot != null;
 			bool flag2 = flag;
 			if (flag2)
 			{
-				this.handlers!(name, value);
+				snapshot!(name, value);
 			}
 		}
 

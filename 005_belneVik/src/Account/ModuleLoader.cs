@@ -149,12 +149,23 @@ internal class ModuleLoader : IModuleLoader
             return;
         }
 
-        foreach (var type in loadedAssembly.GetTypes())
+        Type?[] types;
+        try
+        {
+            types = loadedAssembly.GetTypes();
+        }
+        catch (ReflectionTypeLoadException e)
+        {
+            // Types whose dependencies cannot be resolved come back as null and are passed over.
+            types = e.Types;
+        }
+
+        foreach (var type in types)
         {
             // Matched by full name, so an IModuleInfo from another loaded copy also matches. The
             // cast below then yields null and the file is skipped. Only the first matching type is
             // used.
-            if (type.GetInterface(tagTargetName) != null)
+            if (type?.GetInterface(tagTargetName) != null)
             {
                 tagType = type;
                 break;

@@ -29,8 +29,7 @@ namespace belneVik.SDK.Model
 			bool flag2 = flag;
 			if (flag2)
 			{
-				// A static callback has no target, so it is never invoked because the weak
-				// reference stays null.
+				// Only an instance callback has a target to hold; a static one is invoked without one.
 				this.targetReference2 = new WeakReference<object>(action.Target!);
 			}
 			this.timer2 = new Timer(new TimerCallback(this.OnTimerElapsed));
@@ -39,8 +38,8 @@ namespace belneVik.SDK.Model
 		private void OnTimerElapsed(object? state)
 		{
 			this.CancelAction();
-			object? target;
-			if (this.targetReference2 != null && this.targetReference2.TryGetTarget(out target))
+			object? target = null;
+			if (this.targetReference2 == null || this.targetReference2.TryGetTarget(out target))
 			{
 				this.callbackMethod2.Invoke(target, null);
 			}

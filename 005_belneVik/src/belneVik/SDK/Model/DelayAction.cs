@@ -26,7 +26,7 @@ namespace belneVik.SDK.Model
 		{
 			this.delayInMilliseconds = 200;
 			// Only a weak reference to the target is held, so this does not keep the subscriber
-			// alive; once it is collected the callback is skipped.
+			// alive; once it is collected the callback is skipped. A static callback has no target.
 			this.callbackMethod = action.Method;
 			bool flag = action.Target != null;
 			bool flag2 = flag;
@@ -41,16 +41,15 @@ namespace belneVik.SDK.Model
 		{
 			// Stopping the timer first makes the one-shot firing final until the next DoAction.
 			this.CancelAction();
-			object? target;
-			if (this.targetReference != null && this.targetReference.TryGetTarget(out target))
+			object? target = null;
+			if (this.targetReference == null || this.targetReference.TryGetTarget(out target))
 			{
-				// A null parameter is passed as no arguments, which the invoke rejects for a
-				// one-parameter method.
+				// A null parameter is passed as the one argument of the one-parameter method.
 				bool flag3 = this.pendingParameter == null;
 				bool flag4 = flag3;
 				if (flag4)
 				{
-					this.callbackMethod.Invoke(target, null);
+					this.callbackMethod.Invoke(target, new object?[] { null });
 				}
 				else
 				{
