@@ -98,7 +98,7 @@ namespace Platform
                 CreateNoWindow = true
             };
 
-            var process = new Process
+            using var process = new Process
             {
                 StartInfo = psi
             };

@@ -84,7 +84,7 @@ namespace outline_sdk_windows.Kernel
             
             var result = ToString(retPointer);
 
-            if (!string.IsNullOrEmpty(result))
+            if (retPointer != IntPtr.Zero)
             {
                 _Interop.FreeCString(retPointer);
             }

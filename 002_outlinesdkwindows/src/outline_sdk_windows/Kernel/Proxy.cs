@@ -17,6 +17,7 @@ public sealed class Proxy
     private readonly ITunService _tunService;
     private IEventBus<ProxyStateArgs>? _eventBus;
     private readonly string _proxyGuid = Guid.NewGuid().ToString(rs.Format_D);
+    private readonly object _startLock = new();
 
     public event Action<StateEnum>? StateChanged;
     
@@ -53,10 +54,14 @@ public sealed class Proxy
     public async Task StartAsync(Server server)
     {
         // Only Stopped or Failed may start, so a Failed proxy can be retried and a repeated start
-        // while Starting, Running or Stopping is ignored.
-        if (_state is not StateEnum.Stopped and not StateEnum.Failed) return;
+        // while Starting, Running or Stopping is ignored. The check and the change share a lock,
+        // so of two starts close together only one passes.
+        lock (_startLock)
+        {
+            if (_state is not StateEnum.Stopped and not StateEnum.Failed) return;
         
-        ChangeState(StateEnum.Starting);
+            ChangeState(StateEnum.Starting);
+        }
 
         var proxyPort = GetAvailablePort();
         if (proxyPort < 0)
@@ -90,6 +95,8 @@ public sealed class Proxy
             return;
         }
 
+        // The tunnel did not start, so the local proxy is stopped again, freeing its port.
+        await Task.Run(Outline.StopService);
         ChangeState(StateEnum.Failed);
     }
 
