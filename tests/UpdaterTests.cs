@@ -94,6 +94,23 @@ public class UpdaterTests
         Assert.False(File.Exists(Path.GetFullPath(Path.Combine(root, path))));
     }
 
+    private sealed class UnreachableFeed : IReleaseFeed
+    {
+        public Task<ReleaseManifest?> GetManifestAsync(CancellationToken cancellationToken) =>
+            Task.FromException<ReleaseManifest?>(new HttpRequestException("network down"));
+
+        public Task<Stream> OpenFileAsync(string relativePath, CancellationToken cancellationToken) => throw new NotSupportedException();
+    }
+
+    [Fact]
+    public async Task Manifest_that_cannot_be_fetched_fails_with_E201()
+    {
+        var result = await new PayloadUpdateRunner(new UnreachableFeed(), Payload()).RunAsync(null, CancellationToken.None);
+
+        Assert.Equal(UpdateStatus.Failed, result.Status);
+        Assert.Equal("E201", UpdateErrors.Format(result.ErrorCode));
+    }
+
     /// <summary>
     /// Reports on the runner's thread, so every report is seen before RunAsync returns.
     /// </summary>

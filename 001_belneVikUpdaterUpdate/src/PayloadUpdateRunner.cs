@@ -42,7 +42,7 @@ public sealed class PayloadUpdateRunner
     }
     catch
     {
-      return new UpdateResult(UpdateStatus.NoUpdateNeeded, UpdateErrorCode.None, false);
+      return new UpdateResult(UpdateStatus.Failed, UpdateErrorCode.ManifestUnavailable, false);
     }
 
     if (manifest is null)
