@@ -5,80 +5,65 @@ using System.Threading;
 namespace belneVik.SDK.Model
 {
 	/// <summary>
-	/// Debounces calls: each DoAction restarts the delay, so only the last parameter within the
-	/// window is delivered.
+	/// Parameterless debounce: repeated DoAction calls within the delay, 200 ms by default,
+	/// collapse into one callback.
 	/// </summary>
-	public class DelayAction<T>
+	public class DelayAction
 	{
 		public int DelayMilliseconds
 		{
 			get
 			{
-				return this.delayInMilliseconds;
+				return this.delayInMilliseconds2;
 			}
 			set
 			{
-				this.delayInMilliseconds = value;
+				this.delayInMilliseconds2 = value;
 			}
 		}
 
-		public DelayAction(Action<T> action)
+		public DelayAction(Action action)
 		{
-			this.delayInMilliseconds = 200;
-			// Only a weak reference to the target is held, so this does not keep the subscriber
-			// alive; once it is collected the callback is skipped. A static callback has no target.
-			this.callbackMethod = action.Method;
+			this.callbackMethod2 = action.Method;
 			bool flag = action.Target != null;
 			bool flag2 = flag;
 			if (flag2)
 			{
-				this.targetReference = new WeakReference<object>(action.Target!);
+				// Only an instance callback has a target to hold; a static one is invoked without one.
+				this.targetReference2 = new WeakReference<object>(action.Target!);
 			}
-			this.timer = new Timer(new TimerCallback(this.OnTimerElapsed));
+			this.timer2 = new Timer(new TimerCallback(this.OnTimerElapsed));
 		}
 
 		private void OnTimerElapsed(object? state)
 		{
-			// Stopping the timer first makes the one-shot firing final until the next DoAction.
 			this.CancelAction();
 			object? target = null;
-			if (this.targetReference == null || this.targetReference.TryGetTarget(out target))
+			if (this.targetReference2 == null || this.targetReference2.TryGetTarget(out target))
 			{
-				// A null parameter is passed as the one argument of the one-parameter method.
-				bool flag3 = this.pendingParameter == null;
-				bool flag4 = flag3;
-				if (flag4)
-				{
-					this.callbackMethod.Invoke(target, new object?[] { null });
-				}
-				else
-				{
-					this.callbackMethod.Invoke(target, new object?[] { this.pendingParameter });
-				}
+				this.callbackMethod2.Invoke(target, null);
 			}
 		}
 
-		public void DoAction(T param)
+		public void DoAction()
 		{
-			this.pendingParameter = param;
 			this.CancelAction();
-			// Period -1 makes the timer fire once.
-			this.timer.Change(this.DelayMilliseconds, -1);
+			// Restarts the one-shot countdown, so calls 100 ms apart keep postponing the callback.
+			this.timer2.Change(this.DelayMilliseconds, -1);
 		}
 
 		public void CancelAction()
 		{
-			this.timer.Change(-1, -1);
+			// A due time of -1 disables the timer without disposing it.
+			this.timer2.Change(-1, -1);
 		}
 
-		private int delayInMilliseconds;
+		private int delayInMilliseconds2 = 200;
 
-		private readonly WeakReference<object>? targetReference;
+		private readonly WeakReference<object>? targetReference2;
 
-		private readonly Timer timer;
+		private readonly Timer timer2;
 
-		private readonly MethodInfo callbackMethod;
-
-		private T? pendingParameter;
+		private readonly MethodInfo callbackMethod2;
 	}
 }
