@@ -9,13 +9,13 @@ namespace Account
 	/// Resolves services from a root provider plus one separate provider per registered scope name;
 	/// each scope is its own container and does not fall back to the root.
 	/// </summary>
-	internal class ContainerProvider : belneVik.Header.Interface.IContainerProvider
+	internal class ContainerProvider : IContainerProvider
 	{
 		public ContainerProvider(IServiceCollection services, Dictionary<string, IServiceCollection> namedServices)
 		{
 			// Registering itself before building lets resolved types take the container provider
 			// as a dependency.
-			services.AddSingleton(typeof(belneVik.Header.Interface.IContainerProvider), this);
+			services.AddSingleton(typeof(IContainerProvider), this);
 			this.rootProvider = services.BuildServiceProvider();
 			foreach (KeyValuePair<string, IServiceCollection> keyValuePair in namedServices)
 			{
@@ -25,20 +25,16 @@ namespace Account
 			}
 		}
 
-		object? belneVik.Header.Interface.IContainerProvider.Resolve(Type type, string name)
+		object? IContainerProvider.Resolve(Type type, string name)
 		{
-			bool flag = string.IsNullOrEmpty(name);
-			bool flag2 = flag;
 			object? result;
-			if (flag2)
+			if (string.IsNullOrEmpty(name))
 			{
 				result = this.ResolveService(this.rootProvider, type);
 			}
 			else
 			{
-				bool flag3 = this.namedProviders.ContainsKey(name);
-				bool flag4 = flag3;
-				if (flag4)
+				if (this.namedProviders.ContainsKey(name))
 				{
 					result = this.ResolveService(this.namedProviders[name], type);
 				}
@@ -55,10 +51,8 @@ namespace Account
 		private object? ResolveService(IServiceProvider provider, Type type)
 		{
 			object? service = provider.GetService(type);
-			bool flag = service != null;
-			bool flag2 = flag;
 			object? result;
-			if (flag2)
+			if (service != null)
 			{
 				result = service;
 			}
@@ -68,9 +62,7 @@ namespace Account
 				// Unregistered concrete classes are built on demand from the provider's services;
 				// abstract types and interfaces stay unresolved, and any construction failure is
 				// swallowed into null.
-				bool flag3 = type.IsClass && !type.IsAbstract;
-				bool flag4 = flag3;
-				if (flag4)
+				if (type.IsClass && !type.IsAbstract)
 				{
 					try
 					{

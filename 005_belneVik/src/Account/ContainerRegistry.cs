@@ -9,7 +9,7 @@ namespace Account
 	/// Collects registrations into a default collection or per-name collections until a provider is
 	/// built from them.
 	/// </summary>
-	internal class ContainerRegistry : belneVik.Header.Interface.IContainerRegistry
+	internal class ContainerRegistry : IContainerRegistry
 	{
 		private static IServiceCollection CreateCollection()
 		{
@@ -38,31 +38,27 @@ namespace Account
 			return result;
 		}
 
-		belneVik.Header.Interface.IContainerRegistry belneVik.Header.Interface.IContainerRegistry.RegisterInstance(Type serviceType, object instance, string name)
+		IContainerRegistry IContainerRegistry.RegisterInstance(Type serviceType, object instance, string name)
 		{
 			// A null type or instance is ignored silently and the chain continues.
-			bool flag = serviceType != null && instance != null;
-			bool flag2 = flag;
-			if (flag2)
+			if (serviceType != null && instance != null)
 			{
-				this.GetCollection(name).AddSingleton(serviceType!, instance!);
+				this.GetCollection(name).AddSingleton(serviceType, instance);
 			}
 			return this;
 		}
 
-		belneVik.Header.Interface.IContainerRegistry belneVik.Header.Interface.IContainerRegistry.Register(Type serviceType, Type implementationType, string name)
+		IContainerRegistry IContainerRegistry.Register(Type serviceType, Type implementationType, string name)
 		{
-			bool flag = serviceType != null && implementationType != null;
-			bool flag2 = flag;
-			if (flag2)
+			if (serviceType != null && implementationType != null)
 			{
 				// Transient: each resolve constructs a new implementation instance.
-				this.GetCollection(name).AddTransient(serviceType!, implementationType!);
+				this.GetCollection(name).AddTransient(serviceType, implementationType);
 			}
 			return this;
 		}
 
-		belneVik.Header.Interface.IContainerRegistry belneVik.Header.Interface.IContainerRegistry.RegisterSingleton(Type serviceType, Type implementationType, string name)
+		IContainerRegistry IContainerRegistry.RegisterSingleton(Type serviceType, Type implementationType, string name)
 		{
 			// Unlike the other overloads there is no null check, so a null type reaches the
 			// service collection as is.
@@ -70,14 +66,14 @@ namespace Account
 			return this;
 		}
 
-		belneVik.Header.Interface.IContainerRegistry belneVik.Header.Interface.IContainerRegistry.Register(Type type, string name)
+		IContainerRegistry IContainerRegistry.Register(Type type, string name)
 		{
 			// Despite the Register name, the type is registered as a singleton of itself.
 			this.GetCollection(name).AddSingleton(type, type);
 			return this;
 		}
 
-		belneVik.Header.Interface.IContainerProvider belneVik.Header.Interface.IContainerRegistry.CreateContainerProvider()
+		IContainerProvider IContainerRegistry.CreateContainerProvider()
 		{
 			return new ContainerProvider(this.defaultServices, this.namedServices);
 		}

@@ -35,11 +35,9 @@ namespace Account
 		{
 			// Read once, so a handler unsubscribed meanwhile cannot leave a null to invoke.
 			var snapshot = this.handlers;
-			bool flag = snapshot != null;
-			bool flag2 = flag;
-			if (flag2)
+			if (snapshot != null)
 			{
-				snapshot!(name, value);
+				snapshot(name, value);
 			}
 		}
 

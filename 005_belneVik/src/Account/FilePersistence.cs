@@ -13,13 +13,11 @@ namespace Account
 	{
 		public override string Load(string key)
 		{
-			string text = Path.Combine(Environment.CurrentDirectory, key);
-			bool flag = File.Exists(text);
-			bool flag2 = flag;
+			string path = Path.Combine(Environment.CurrentDirectory, key);
 			string result;
-			if (flag2)
+			if (File.Exists(path))
 			{
-				result = File.ReadAllText(text);
+				result = File.ReadAllText(path);
 			}
 			else
 			{

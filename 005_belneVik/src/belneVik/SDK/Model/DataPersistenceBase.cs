@@ -3,7 +3,7 @@ using belneVik.Header.Interface;
 
 namespace belneVik.SDK.Model
 {
-	public abstract class DataPersistenceBase : belneVik.Header.Interface.IDataPersistence
+	public abstract class DataPersistenceBase : IDataPersistence
 	{
 		public abstract string Load(string key);
 
@@ -14,9 +14,7 @@ namespace belneVik.SDK.Model
 		/// </summary>
 		public void Cache(string key, string value)
 		{
-			bool flag = this.cache.ContainsKey(key);
-			bool flag2 = flag;
-			if (flag2)
+			if (this.cache.ContainsKey(key))
 			{
 				this.cache[key] = value;
 			}
@@ -28,9 +26,7 @@ namespace belneVik.SDK.Model
 
 		public void DeleteCache(string key)
 		{
-			bool flag = this.cache.ContainsKey(key);
-			bool flag2 = flag;
-			if (flag2)
+			if (this.cache.ContainsKey(key))
 			{
 				this.cache.Remove(key);
 			}

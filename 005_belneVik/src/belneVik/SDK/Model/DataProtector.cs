@@ -16,30 +16,28 @@ namespace belneVik.SDK.Model
 		{
 			// The key is a path without extension; ".dat" is appended for both load and save.
 			string path = key + DataFileExtension;
-			bool flag = File.Exists(path);
-			bool flag2 = flag;
-			string @string;
-			if (flag2)
+			string text;
+			if (File.Exists(path))
 			{
 				// LocalMachine scope lets any account on this machine decrypt the file, but it
 				// cannot be read on another machine.
 				byte[] bytes = ProtectedData.Unprotect(File.ReadAllBytes(path), null, DataProtectionScope.LocalMachine);
-				@string = this.encoding.GetString(bytes);
+				text = this.encoding.GetString(bytes);
 			}
 			else
 			{
 				// A missing file reads as an empty string rather than failing.
-				@string = string.Empty;
+				text = string.Empty;
 			}
-			return @string;
+			return text;
 		}
 
 		public override void Save(string key, string value)
 		{
 			string path = key + DataFileExtension;
 			byte[] bytes = this.encoding.GetBytes(value);
-			byte[] bytes2 = ProtectedData.Protect(bytes, null, DataProtectionScope.LocalMachine);
-			File.WriteAllBytes(path, bytes2);
+			byte[] protectedBytes = ProtectedData.Protect(bytes, null, DataProtectionScope.LocalMachine);
+			File.WriteAllBytes(path, protectedBytes);
 		}
 
 		private const string DataFileExtension = ".dat";

@@ -14,34 +14,32 @@ namespace belneVik.SDK.Model
 		{
 			get
 			{
-				return this.delayInMilliseconds2;
+				return this.delayInMilliseconds;
 			}
 			set
 			{
-				this.delayInMilliseconds2 = value;
+				this.delayInMilliseconds = value;
 			}
 		}
 
 		public DelayAction(Action action)
 		{
-			this.callbackMethod2 = action.Method;
-			bool flag = action.Target != null;
-			bool flag2 = flag;
-			if (flag2)
+			this.callbackMethod = action.Method;
+			if (action.Target != null)
 			{
 				// Only an instance callback has a target to hold; a static one is invoked without one.
-				this.targetReference2 = new WeakReference<object>(action.Target!);
+				this.targetReference = new WeakReference<object>(action.Target);
 			}
-			this.timer2 = new Timer(new TimerCallback(this.OnTimerElapsed));
+			this.timer = new Timer(new TimerCallback(this.OnTimerElapsed));
 		}
 
 		private void OnTimerElapsed(object? state)
 		{
 			this.CancelAction();
 			object? target = null;
-			if (this.targetReference2 == null || this.targetReference2.TryGetTarget(out target))
+			if (this.targetReference == null || this.targetReference.TryGetTarget(out target))
 			{
-				this.callbackMethod2.Invoke(target, null);
+				this.callbackMethod.Invoke(target, null);
 			}
 		}
 
@@ -49,21 +47,21 @@ namespace belneVik.SDK.Model
 		{
 			this.CancelAction();
 			// Restarts the one-shot countdown, so calls 100 ms apart keep postponing the callback.
-			this.timer2.Change(this.DelayMilliseconds, -1);
+			this.timer.Change(this.DelayMilliseconds, -1);
 		}
 
 		public void CancelAction()
 		{
 			// A due time of -1 disables the timer without disposing it.
-			this.timer2.Change(-1, -1);
+			this.timer.Change(-1, -1);
 		}
 
-		private int delayInMilliseconds2 = 200;
+		private int delayInMilliseconds = 200;
 
-		private readonly WeakReference<object>? targetReference2;
+		private readonly WeakReference<object>? targetReference;
 
-		private readonly Timer timer2;
+		private readonly Timer timer;
 
-		private readonly MethodInfo callbackMethod2;
+		private readonly MethodInfo callbackMethod;
 	}
 }

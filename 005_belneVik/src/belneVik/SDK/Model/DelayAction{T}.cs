@@ -28,11 +28,9 @@ namespace belneVik.SDK.Model
 			// Only a weak reference to the target is held, so this does not keep the subscriber
 			// alive; once it is collected the callback is skipped. A static callback has no target.
 			this.callbackMethod = action.Method;
-			bool flag = action.Target != null;
-			bool flag2 = flag;
-			if (flag2)
+			if (action.Target != null)
 			{
-				this.targetReference = new WeakReference<object>(action.Target!);
+				this.targetReference = new WeakReference<object>(action.Target);
 			}
 			this.timer = new Timer(new TimerCallback(this.OnTimerElapsed));
 		}
@@ -45,9 +43,7 @@ namespace belneVik.SDK.Model
 			if (this.targetReference == null || this.targetReference.TryGetTarget(out target))
 			{
 				// A null parameter is passed as the one argument of the one-parameter method.
-				bool flag3 = this.pendingParameter == null;
-				bool flag4 = flag3;
-				if (flag4)
+				if (this.pendingParameter == null)
 				{
 					this.callbackMethod.Invoke(target, new object?[] { null });
 				}

@@ -9,7 +9,7 @@ namespace belneVik.SDK.Model
 	/// Holds the current directory-server configuration and raises a property change when it is
 	/// replaced.
 	/// </summary>
-	public class DirectoryServerConfigUpdater : NotifyPropertyChangedBase, IDirectoryConfigUpdater, belneVik.Header.Interface.IDirectoryServerConfigProvider, INotifyPropertyChanged
+	public class DirectoryServerConfigUpdater : NotifyPropertyChangedBase, IDirectoryConfigUpdater, IDirectoryServerConfigProvider, INotifyPropertyChanged
 	{
 		private DirectoryServerConfig? directoryServerConfig;
 
