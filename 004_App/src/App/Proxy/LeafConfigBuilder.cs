@@ -16,7 +16,7 @@ internal class LeafConfigBuilder : IServerSettingsSender
 	{
 		// Splitting on both separators keeps every original line, empty ones included, so the
 		// output matches the input apart from the inserted lines.
-		var line
+		var lines
 		  = text.Split(new[] { StringTable.GetString8(), StringTable.GetString9() }, StringSplitOptions.None);
 
 		var s
@@ -25,18 +25,18 @@ internal class LeafConfigBuilder : IServerSettingsSender
 		  = false;
 
 		foreach
-		 (var text0
-		  in line)
+		 (var line
+		  in lines)
 		{
 			// The match is trimmed and case-insensitive, while the end test below is
 			// case-sensitive; the host and port lines go in only when a section ends after this
 			// marker line.
-			if (text0.Trim().Equals(StringTable.GetString10(), StringComparison.OrdinalIgnoreCase))
+			if (line.Trim().Equals(StringTable.GetString10(), StringComparison.OrdinalIgnoreCase))
 			{
 				isRoot = true;
 			}
 			else if (isRoot
-					 && text0.Trim().StartsWith(StringTable.GetString11()))
+					 && line.Trim().StartsWith(StringTable.GetString11()))
 			{
 				// The flag is cleared so the host and port are added once per marked section, just
 				// before the line that ends it.
@@ -45,7 +45,7 @@ internal class LeafConfigBuilder : IServerSettingsSender
 				s.AppendLine($"{StringTable.GetString13()}{serverSet.Port}");
 			}
 
-			s.AppendLine(text0);
+			s.AppendLine(line);
 		}
 
 		return Task.FromResult(s.ToString());
@@ -76,17 +76,17 @@ internal class LeafConfigBuilder : IServerSettingsSender
 		var outbounds
 		  = new StringBuilder();
 
-		for (var e
+		for (var i
 			  = 0;
-			  e < outboundCollection.Length;
-			  e++)
+			  i < outboundCollection.Length;
+			  i++)
 		{
 			var ips
 			  = string.Empty;
 			var ipv46
-			  = GetIpRule(e,
+			  = GetIpRule(i,
 						  outboundCollection
-						  [e], ref ips);
+						  [i], ref ips);
 
 			if (!string.IsNullOrEmpty(ipv46))
 			{
@@ -94,9 +94,9 @@ internal class LeafConfigBuilder : IServerSettingsSender
 				extra.AppendLine();
 			}
 
-			outbounds.Append(GetOutboundString(e
+			outbounds.Append(GetOutboundString(i
 												  , outboundCollection
-												  [e], ips));
+												  [i], ips));
 			outbounds.AppendLine();
 		}
 
@@ -163,13 +163,13 @@ internal class LeafConfigBuilder : IServerSettingsSender
 		  = new StringBuilder();
 		sb.Append(StringTable.GetString26());
 
-		for (var e
+		for (var i
 			  = 0;
-			  e < count;
-			  e++)
+			  i < count;
+			  i++)
 		{
 			sb.Append(StringTable.GetString25());
-			sb.Append($"{StringTable.GetString27()}{e}");
+			sb.Append($"{StringTable.GetString27()}{i}");
 		}
 
 		return sb;

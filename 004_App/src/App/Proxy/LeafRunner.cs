@@ -13,10 +13,10 @@ internal class LeafRunner
     private static class LeafNative
     {
         private const string DllName = "leaf.dll";
-        [DllImport("leaf.dll", EntryPoint = "leaf_run_with_config_string")]
+        [DllImport(DllName, EntryPoint = "leaf_run_with_config_string")]
         public static extern int LeafRunWithConfigString(int rtId, string config);
 
-        [DllImport("leaf.dll", EntryPoint = "leaf_shutdown")]
+        [DllImport(DllName, EntryPoint = "leaf_shutdown")]
         public static extern bool LeafShutdown(int rtId);
     }
 
@@ -30,7 +30,7 @@ internal class LeafRunner
     /// The check and the flag set share one lock, so two concurrent calls cannot both start the
     /// engine.
     /// </summary>
-    public void Start(string e)
+    public void Start(string config)
     {
         // 如果任务已经在运行，则直接返回
         lock (_syncRoot)
@@ -41,7 +41,7 @@ internal class LeafRunner
             }
 
             _isRunning = true; // 设置标志为 true
-            _runTask = Task.Run(() => Run(e));
+            _runTask = Task.Run(() => Run(config));
         }
     }
 
@@ -49,13 +49,13 @@ internal class LeafRunner
 
     #region 私有(Private)
 
-    private void Run(string e)
+    private void Run(string config)
     {
         // This call blocks until the engine exits; only then is the flag cleared, so IsRunning
         // stays true for the whole run. The flag is cleared as well where the call throws.
         try
         {
-            LeafNative.LeafRunWithConfigString(0, e);
+            LeafNative.LeafRunWithConfigString(RuntimeId, config);
         }
         finally
         {
@@ -80,7 +80,7 @@ internal class LeafRunner
     /// </summary>
     public void Stop()
     {
-        if (LeafNative.LeafShutdown(0))
+        if (LeafNative.LeafShutdown(RuntimeId))
             _runTask?.Wait();
     }
 
@@ -107,7 +107,7 @@ internal class LeafRunner
     #region 声明(Declaration)
 
     /// <summary>
-    /// Both native calls pass literal 0, so start and shutdown always target the same runtime id.
+    /// Both native calls pass this id, so start and shutdown always target the same runtime.
     /// </summary>
     private const int RuntimeId = 0;
     private readonly object _syncRoot = new object();

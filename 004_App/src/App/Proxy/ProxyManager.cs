@@ -10,7 +10,7 @@ namespace App.Proxy;
 
 internal class ProxyManager
 {
-    #region [ field d]
+    #region Fields
     private readonly IContainerProvider _containerProvider;
     private readonly IServerSettingsSender _forwarderConfigBuilder;
     /// <summary>
@@ -62,8 +62,8 @@ internal class ProxyManager
     /// async void because it is an event bus callback; exceptions here are not observed by the
     /// publisher.
     /// </summary>
-    private async void Message_Handle(string _, ProxyMessage<string> args){
-        if(_ != StringTable.GetString6())
+    private async void Message_Handle(string name, ProxyMessage<string> args){
+        if(name != StringTable.GetString6())
             return;
 
         if(args.Message == StringTable.GetString35()){
@@ -76,10 +76,10 @@ internal class ProxyManager
         }
     }
 
-    private async void OutboundMessage_Handle(string _, ProxyMessage<Server> args){
+    private async void OutboundMessage_Handle(string name, ProxyMessage<Server> args){
         // Outbound messages are also filtered by this instance's guid so only connects addressed
         // to this proxy act; inbound ones are not.
-        if(_ != StringTable.GetString6() || args.ProxyGuid != _proxyGuid)
+        if(name != StringTable.GetString6() || args.ProxyGuid != _proxyGuid)
             return;
 
         if(args.Message == StringTable.GetString35()){
@@ -168,7 +168,7 @@ internal class ProxyManager
                 SetState(StateEnum.Connected);
             }else{
                 // The tunnel did not start, so the forwarder is shut down again before Stopped.
-                await Task.Run(new Action(_forwarderProxy.Stop));
+                await Task.Run(_forwarderProxy.Stop);
                 SetState(StateEnum.Stopped);
             }
             
@@ -183,7 +183,7 @@ internal class ProxyManager
             SetState(StateEnum.Stopping);
             // The forwarder is stopped first, off the calling thread, then the tunnel. If the
             // forwarder is not running, the tunnel is not stopped and only the state is reset.
-            await Task.Run(new Action(_forwarderProxy.Stop));
+            await Task.Run(_forwarderProxy.Stop);
             await _tunService.StopAsync();
         }
         

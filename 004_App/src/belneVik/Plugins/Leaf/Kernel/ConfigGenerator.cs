@@ -37,9 +37,9 @@ class ConfigGenerator : IConfigGenerator
             {
                 // Every line containing "dns-server" adds entries, comments included; a line with
                 // no '=' throws IndexOutOfRangeException.
-                foreach (var stemp in line.Split(new char[] { '=' })[1].Trim().Split(new char[] { ',' }))
+                foreach (var dnsServer in line.Split(new char[] { '=' })[1].Trim().Split(new char[] { ',' }))
                 {
-                    dnsLines.Add(stemp.Trim());
+                    dnsLines.Add(dnsServer.Trim());
                 }
             }
             else if (line.Trim() == "[Proxy Group]")
@@ -296,9 +296,9 @@ class ConfigGenerator : IConfigGenerator
             {
                 if (line.Contains("dns-server"))
                 {
-                    foreach (var stemp in line.Split(new char[] { '=' })[1].Trim().Split(new char[] { ',' }))
+                    foreach (var dnsServer in line.Split(new char[] { '=' })[1].Trim().Split(new char[] { ',' }))
                     {
-                        dnsLines.Add(stemp.Trim());
+                        dnsLines.Add(dnsServer.Trim());
                     }
                     break;
                 }
