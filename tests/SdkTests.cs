@@ -11,7 +11,7 @@ using HostStubs;
 namespace belneVik.Tests;
 
 /// <summary>
-/// The SDK's jobs through its container, as a caller gets it. The default persistence keeps its
+/// The SDK's services through its container, as a caller gets it. The default persistence keeps its
 /// files in the current folder, so each test runs in a folder of its own, and the tests that need
 /// one stay in this class, which runs them one at a time.
 /// </summary>
