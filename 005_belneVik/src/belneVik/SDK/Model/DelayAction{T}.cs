@@ -42,15 +42,9 @@ namespace belneVik.SDK.Model
 			object? target = null;
 			if (this.targetReference == null || this.targetReference.TryGetTarget(out target))
 			{
-				// A null parameter is passed as the one argument of the one-parameter method.
-				if (this.pendingParameter == null)
-				{
-					this.callbackMethod.Invoke(target, new object?[] { null });
-				}
-				else
-				{
-					this.callbackMethod.Invoke(target, new object?[] { this.pendingParameter });
-				}
+				// The parameter, null included, is passed as the one argument of the one-parameter
+				// method.
+				this.callbackMethod.Invoke(target, new object?[] { this.pendingParameter });
 			}
 		}
 
